@@ -14,6 +14,10 @@ namespace NorvoTor
         private System.ComponentModel.IContainer components;
         private RibbonTab calrinia_tab;
         internal RibbonGroup main_group;
+        internal RibbonButton btnRefreshWS;
+        internal RibbonButton btnRefreshWB;
+        internal RibbonButton btnRefreshRange;
+        internal RibbonButton btnBrowseData;
 
         protected override void Dispose(bool disposing)
         {

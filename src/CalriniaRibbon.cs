@@ -16,6 +16,10 @@ namespace NorvoTor
         /// button.
         /// </summary>
         XLRequest request;
+        /// <summary>
+        /// The button whose request is pending; disabled until Calrinia answers.
+        /// </summary>
+        RibbonButton clickedBtn;
 
         public CalriniaRibbon()
             : base(Globals.Factory.GetRibbonFactory())
