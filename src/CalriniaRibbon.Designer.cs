@@ -125,7 +125,7 @@ namespace NorvoTor
                 clickedBtn = sendingButton;
                 clickedBtn.Enabled = false;
                 startServer();
-                request = new XLRequest() { RequestType = XLRequestType.RefreshWorkbook, RequestID = Guid.NewGuid().ToString("N"), ActiveWorkbook = Globals.ThisAddIn.Application.ActiveWorkbook.Name, ActiveWorksheet = Globals.ThisAddIn.Application.ActiveSheet.Name };
+                request = new XLRequest() { RequestType = XLRequestType.RefreshWorksheet, RequestID = Guid.NewGuid().ToString("N"), ActiveWorkbook = Globals.ThisAddIn.Application.ActiveWorkbook.Name, ActiveWorksheet = Globals.ThisAddIn.Application.ActiveSheet.Name };
                 client.PushMessage(request);
             }
             catch
@@ -170,7 +170,7 @@ namespace NorvoTor
                 clickedBtn = sendingButton;
                 clickedBtn.Enabled = false;
                 startServer();
-                request = new XLRequest() { RequestType = XLRequestType.RefreshWorksheet, RequestID = Guid.NewGuid().ToString("N"), ActiveWorkbook = Globals.ThisAddIn.Application.ActiveWorkbook.Name, ActiveWorksheet = Globals.ThisAddIn.Application.ActiveSheet.Name };
+                request = new XLRequest() { RequestType = XLRequestType.RefreshWorkbook, RequestID = Guid.NewGuid().ToString("N"), ActiveWorkbook = Globals.ThisAddIn.Application.ActiveWorkbook.Name, ActiveWorksheet = Globals.ThisAddIn.Application.ActiveSheet.Name };
                 client.PushMessage(request);
             }
             catch
