@@ -71,13 +71,12 @@ namespace NamedPipeWrapper
             this.pipeName = pipeName;
         }
 
+        /// <summary>
+        /// Returns at once: the add-in passes false and waits with WaitForConnection.
+        /// </summary>
         public void Start(bool waitForConnection)
         {
             new Thread(Run) { IsBackground = true }.Start();
-            if (waitForConnection)
-            {
-                connected.WaitOne();
-            }
         }
 
         void Run()
@@ -93,9 +92,9 @@ namespace NamedPipeWrapper
             connection.Read((c, message) => ServerMessage(c, message));
         }
 
-        public bool WaitForConnection(int milliseconds)
+        public void WaitForConnection(int milliseconds)
         {
-            return connected.WaitOne(milliseconds);
+            connected.WaitOne(milliseconds);
         }
 
         public void PushMessage(TWrite message)
