@@ -138,13 +138,18 @@ namespace NorvoTor
 
         private void startServer()
         {
+            client?.Stop();
             client = new NamedPipeClient<XLResponse, XLRequest>("NorvoTorPipe");
             client.ServerMessage += (NamedPipeConnection<XLResponse, XLRequest> conn, XLResponse response) =>
             {
                 if (this.request.RequestID == response.RequestID)
                 {
                     client.Stop();
-                    clickedBtn.Enabled = true;
+                    Globals.ThisAddIn.Application.StatusBar = false;
+                    if (clickedBtn != null)
+                    {
+                        clickedBtn.Enabled = true;
+                    }
                     clickedBtn = null;
                 }
                 else
@@ -235,7 +240,7 @@ namespace NorvoTor
             }
             catch
             {
-                // No error.
+                MessageBox.Show("Unexpected error. Try again or contact us.");
             }
         }
     }

@@ -61,11 +61,13 @@ namespace NorvoTor
                 RangeName = Globals.ThisAddIn.Names,
             };
             client.PushMessage(request);
+            lButton.Enabled = true;
         }
 
         void startServer()
         {
             // Setup and start the client side connection that NorvoTor is waiting on.
+            client?.Stop();
             client = new NamedPipeClient<XLResponse, XLRequest>("NorvoTorPipe");
             client.ServerMessage += ((NamedPipeConnection<XLResponse, XLRequest> conn, XLResponse response) =>
             {
