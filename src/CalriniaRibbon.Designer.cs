@@ -124,7 +124,7 @@ namespace NorvoTor
                 var sendingButton = sender as RibbonButton;
                 clickedBtn = sendingButton;
                 clickedBtn.Enabled = false;
-                startServer();
+                startClient();
                 request = new XLRequest() { RequestType = XLRequestType.RefreshWorksheet, RequestID = Guid.NewGuid().ToString("N"), ActiveWorkbook = Globals.ThisAddIn.Application.ActiveWorkbook.Name, ActiveWorksheet = Globals.ThisAddIn.Application.ActiveSheet.Name };
                 client.PushMessage(request);
             }
@@ -136,7 +136,7 @@ namespace NorvoTor
             }
         }
 
-        private void startServer()
+        private void startClient()
         {
             client?.Stop();
             client = new NamedPipeClient<XLResponse, XLRequest>("NorvoTorPipe");
@@ -174,7 +174,7 @@ namespace NorvoTor
                 var sendingButton = sender as RibbonButton;
                 clickedBtn = sendingButton;
                 clickedBtn.Enabled = false;
-                startServer();
+                startClient();
                 request = new XLRequest() { RequestType = XLRequestType.RefreshWorkbook, RequestID = Guid.NewGuid().ToString("N"), ActiveWorkbook = Globals.ThisAddIn.Application.ActiveWorkbook.Name, ActiveWorksheet = Globals.ThisAddIn.Application.ActiveSheet.Name };
                 client.PushMessage(request);
             }
@@ -234,7 +234,7 @@ namespace NorvoTor
                     MessageBox.Show("Can't detect a running Calrinia instance. Please open and log into Calrinia to use this addin.");
                     return;
                 }
-                startServer();
+                startClient();
                 request = new XLRequest() { RequestType = XLRequestType.DataBrowser, RequestID = Guid.NewGuid().ToString("N") };
                 client.PushMessage(request);
             }

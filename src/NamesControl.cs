@@ -51,7 +51,7 @@ namespace NorvoTor
             // update the Globals UI string.
             Globals.ThisAddIn.Names = String.Join("#", lcheckedRange.ToArray());
 
-            startServer();
+            startClient();
             request = new XLRequest
             {
                 RequestType = XLRequestType.RefreshCall,
@@ -64,7 +64,7 @@ namespace NorvoTor
             lButton.Enabled = true;
         }
 
-        void startServer()
+        void startClient()
         {
             // Setup and start the client side connection that NorvoTor is waiting on.
             client?.Stop();
