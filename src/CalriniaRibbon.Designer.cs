@@ -121,8 +121,7 @@ namespace NorvoTor
                     return;
                 }
                 Globals.ThisAddIn.Application.StatusBar = "Calrinia: Retrieving data....";
-                var sendingButton = sender as RibbonButton;
-                clickedBtn = sendingButton;
+                clickedBtn = sender as RibbonButton;
                 clickedBtn.Enabled = false;
                 startClient();
                 request = new XLRequest() { RequestType = XLRequestType.RefreshWorksheet, RequestID = Guid.NewGuid().ToString("N"), ActiveWorkbook = Globals.ThisAddIn.Application.ActiveWorkbook.Name, ActiveWorksheet = Globals.ThisAddIn.Application.ActiveSheet.Name };
@@ -171,8 +170,7 @@ namespace NorvoTor
                     return;
                 }
                 Globals.ThisAddIn.Application.StatusBar = "Calrinia: Retrieving data....";
-                var sendingButton = sender as RibbonButton;
-                clickedBtn = sendingButton;
+                clickedBtn = sender as RibbonButton;
                 clickedBtn.Enabled = false;
                 startClient();
                 request = new XLRequest() { RequestType = XLRequestType.RefreshWorkbook, RequestID = Guid.NewGuid().ToString("N"), ActiveWorkbook = Globals.ThisAddIn.Application.ActiveWorkbook.Name, ActiveWorksheet = Globals.ThisAddIn.Application.ActiveSheet.Name };
