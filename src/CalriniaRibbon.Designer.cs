@@ -11,7 +11,7 @@ namespace NorvoTor
 {
     public partial class CalriniaRibbon
     {
-        private System.ComponentModel.IContainer components;
+        private System.ComponentModel.IContainer components = null;
         private RibbonTab calrinia_tab;
         internal RibbonGroup main_group;
         internal RibbonButton btnRefreshWS;
